@@ -23,10 +23,9 @@ namespace GetStorageCard
         private static string directoryName = string.Empty;
 
         /// <summary>
-        /// GetDiskFreeSpaceEx lives in coredll on Windows CE. Without SetLastError = true on this
-        /// attribute, GetLastWin32Error below may not hold this call's error code.
+        /// GetDiskFreeSpaceEx lives in coredll on Windows CE.
         /// </summary>
-        [DllImport("coredll")]
+        [DllImport("coredll", SetLastError = true)]
         static extern bool GetDiskFreeSpaceEx(string directoryName, ref long freeBytesAvailable, ref long totalBytes, ref long totalFreeBytes);
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace GetStorageCard.Tests
 
         public void Dispose()
         {
-            Directory.Delete(volume);
+            Directory.Delete(volume, true);
         }
 
         /// <summary>
@@ -152,9 +152,14 @@ namespace GetStorageCard.Tests
         [Fact]
         public void MissingVolumeThrows()
         {
-            DeviceMemoryInfo.DirectoryName = Path.Combine(volume, "missing");
+            // A folder under a file: the call fails with ENOTDIR (20), which no other call of the
+            // test leaves behind, so only the failed call's own error can give it.
+            string file = Path.Combine(volume, "file");
+            File.WriteAllText(file, string.Empty);
+            DeviceMemoryInfo.DirectoryName = Path.Combine(file, "missing");
 
-            Assert.Throws<Win32Exception>(() => DeviceMemoryInfo.TotalBytes);
+            Win32Exception exception = Assert.Throws<Win32Exception>(() => DeviceMemoryInfo.TotalBytes);
+            Assert.Equal(20, exception.NativeErrorCode);
         }
 
         [Fact]
