@@ -47,7 +47,7 @@ namespace GetStorageCard
             // Every read performs a fresh native query and overwrites all three cached values.
             get
             {
-                GetStoreageSize();
+                GetStorageSize();
                 return freeBytesAvailable;
             }
         }
@@ -58,7 +58,7 @@ namespace GetStorageCard
         {
             get
             {
-                GetStoreageSize();
+                GetStorageSize();
                 return totalBytes;
             }
         }
@@ -69,7 +69,7 @@ namespace GetStorageCard
         {
             get
             {
-                GetStoreageSize();
+                GetStorageSize();
                 return totalFreeBytes;
             }
         }
@@ -89,7 +89,7 @@ namespace GetStorageCard
             }
         }
 
-        private static void GetStoreageSize()
+        private static void GetStorageSize()
         {
             DiskFreeSpace dfs;
 

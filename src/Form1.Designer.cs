@@ -19,7 +19,7 @@ namespace GetStorageCard
         private void InitializeComponent()
         {
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
-            this.btnDispaly = new System.Windows.Forms.Button();
+            this.btnDisplay = new System.Windows.Forms.Button();
             this.grpStorage = new OpenNETCF.Windows.Forms.GroupBox();
             this.lblUsed = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
@@ -30,14 +30,14 @@ namespace GetStorageCard
             this.grpStorage.SuspendLayout();
             this.SuspendLayout();
             // 
-            // btnDispaly
+            // btnDisplay
             // 
-            this.btnDispaly.Location = new System.Drawing.Point(95, 49);
-            this.btnDispaly.Name = "btnDispaly";
-            this.btnDispaly.Size = new System.Drawing.Size(72, 20);
-            this.btnDispaly.TabIndex = 0;
-            this.btnDispaly.Text = "Display";
-            this.btnDispaly.Click += new System.EventHandler(this.button1_Click);
+            this.btnDisplay.Location = new System.Drawing.Point(95, 49);
+            this.btnDisplay.Name = "btnDisplay";
+            this.btnDisplay.Size = new System.Drawing.Size(72, 20);
+            this.btnDisplay.TabIndex = 0;
+            this.btnDisplay.Text = "Display";
+            this.btnDisplay.Click += new System.EventHandler(this.button1_Click);
             // 
             // grpStorage
             // 
@@ -103,7 +103,7 @@ namespace GetStorageCard
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.Controls.Add(this.grpStorage);
-            this.Controls.Add(this.btnDispaly);
+            this.Controls.Add(this.btnDisplay);
             this.Menu = this.mainMenu1;
             this.Name = "Form1";
             this.Text = "Device Demo(MiveRel)";
@@ -115,7 +115,7 @@ namespace GetStorageCard
 
         #endregion
 
-        private System.Windows.Forms.Button btnDispaly;
+        private System.Windows.Forms.Button btnDisplay;
         private OpenNETCF.Windows.Forms.GroupBox grpStorage;
         private System.Windows.Forms.Label label1;
         private OpenNETCF.Windows.Forms.ProgressBar2 progressBar21;

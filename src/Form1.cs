@@ -29,11 +29,11 @@ namespace GetStorageCard
             progressBar21.Minimum = 0;
             progressBar21.DrawStyle = DrawStyle.Blocks;
 
-            DisplayMemorySattus();
+            DisplayMemoryStatus();
         }
 
         #region Method of the device status, the mandatory update
-        private void DisplayMemorySattus()
+        private void DisplayMemoryStatus()
         {
             try
             {
@@ -50,8 +50,8 @@ namespace GetStorageCard
                 // Each property getter queries the volume again, so total and free come from two
                 // separate reads and may disagree slightly.
                 long usedSize = DeviceMemoryInfo.TotalBytes - DeviceMemoryInfo.FreeBytesAvailable;
-                double userd = Math.Round(Convert.ToDouble(usedSize / 1048576.0), 2);
-                lblUsed.Text = "Used Size : " + userd.ToString() + " MB";
+                double usedMB = Math.Round(Convert.ToDouble(usedSize / 1048576.0), 2);
+                lblUsed.Text = "Used Size : " + usedMB.ToString() + " MB";
             }
             catch (DivideByZeroException dx)
             {
@@ -68,7 +68,7 @@ namespace GetStorageCard
 
         private void button21_Click(object sender, EventArgs e)
         {
-            DisplayMemorySattus();
+            DisplayMemoryStatus();
         }
 
     }

@@ -107,7 +107,7 @@ namespace GetStorageCard.Tests
             using (Form1 form = new Form1())
             {
                 Assert.Null(CloseMessageBox(form.Show));
-                string[] box = CloseMessageBox(((Button)form.Controls["btnDispaly"]).PerformClick);
+                string[] box = CloseMessageBox(((Button)form.Controls["btnDisplay"]).PerformClick);
 
                 Assert.Equal("for Windows", box[0]);
                 Assert.Matches("^[0-9]+ Total free:[0-9]+ Total bytes" + DeviceMemoryInfo.TotalBytes + "$", box[1]);
