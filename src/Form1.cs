@@ -45,12 +45,12 @@ namespace GetStorageCard
                 progressBar21.Value = (int)percent;
                 // 1048576 is the number of bytes in one MB. For example, 67108864 bytes gives
                 // 64.00 MB.
-                double StorageCapacity = Math.Round(Convert.ToDouble(DeviceMemoryInfo.TotalBytes / 1048576.0), 2);
+                double StorageCapacity = Math.Round(DeviceMemoryInfo.TotalBytes / 1048576.0, 2);
                 lblTotal.Text = "TotalStorage : " + StorageCapacity.ToString() +" MB";
                 // Each property getter queries the volume again, so total and free come from two
                 // separate reads and may disagree slightly.
                 long usedSize = DeviceMemoryInfo.TotalBytes - DeviceMemoryInfo.FreeBytesAvailable;
-                double usedMB = Math.Round(Convert.ToDouble(usedSize / 1048576.0), 2);
+                double usedMB = Math.Round(usedSize / 1048576.0, 2);
                 lblUsed.Text = "Used Size : " + usedMB.ToString() + " MB";
             }
             catch (DivideByZeroException dx)
